@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class PELDERIXLimitedCoinsDialog : MonoBehaviour {
+
+	public void HideDialog(){
+		Destroy(this.gameObject);
+	}
+
+	public void showStore(){
+		Destroy(this.gameObject);
+		PELDERIXStore.Instance.showStore(null);
+	}
+}
