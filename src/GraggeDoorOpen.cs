@@ -14,7 +14,7 @@ public class GraggeDoorOpen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if ( doorpos.y <= -5) {
+		if ( doorpos.y <= 5) {
 			doorpos.y += Time.deltaTime * IncreaseTime;
 			GraggeDoor.transform.localPosition = new Vector3(GraggeDoor.transform.localPosition.x,doorpos.y,GraggeDoor.transform.localPosition.z);
 		}
