@@ -37,6 +37,7 @@ namespace UnityEngine
 			public bool done;
 		}
 
+		public static List<GameObject> All() => objects.ToList();
 		public static List<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
 		public static List<GameObject> Roots() => objects.Where(g => g.transform.parent == null).ToList();
 

@@ -60,6 +60,7 @@ namespace UnityEngine
 
 		public bool CompareTag(string other) => tag == other;
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 		public T GetComponentInChildren<T>() => EngineHost.Tree(this).Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
 
 		public T GetComponentInParent<T>()
