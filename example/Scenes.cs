@@ -195,8 +195,7 @@ public static class Scenes
 		blueCar.EntercarButton = enterCar;
 		blueCar.PlayerCarDoor = Door(blueCar.transform);
 
-		Obj("Door", null, true, "Door");
-		Obj("GraggeDoorOpen").AddComponent<GraggeDoorOpen>();
+		Obj("Door", null, true, "Door").AddComponent<GraggeDoorOpen>();
 		// Levels 16 and up send only the second wave to the whirlpool arena, so their prefab has two.
 		Transform arena = Level(3), whirlpool = Level(2);
 		Obj("LevelLoader").AddComponent<LevelLoader>().levelsArray = Enumerable.Range(1, 20).Select(l => l <= 15 ? arena : whirlpool).ToArray();

@@ -137,7 +137,10 @@ namespace UnityEngine
 				if (active)
 					Wake(script);
 				else
+				{
+					StopCoroutines(script);
 					Sleep(script);
+				}
 			foreach (var child in g.transform.children.ToList())
 				if (child.gameObject.activeSelf)
 					Walk(child.gameObject, active);
@@ -159,10 +162,9 @@ namespace UnityEngine
 			}
 		}
 
+		// Disabling a script leaves its coroutines running; deactivating or destroying its object stops them.
 		internal static void Sleep(Behaviour script)
 		{
-			foreach (var routine in routines.Where(r => r.owner == script).ToList())
-				Stop(routine);
 			if (!script.live)
 				return;
 			script.live = false;
@@ -256,7 +258,12 @@ namespace UnityEngine
 		static void Erase(Component component)
 		{
 			component.destroyed = true;
-			foreach (var routine in routines.Where(r => r.owner == component).ToList())
+			StopCoroutines(component);
+		}
+
+		static void StopCoroutines(Component owner)
+		{
+			foreach (var routine in routines.Where(r => r.owner == owner).ToList())
 				Stop(routine);
 		}
 
