@@ -50,9 +50,10 @@ public static class Player
 	{
 		var target = Find(words[1]);
 		var method = target?.GetComponents<MonoBehaviour>().Select(s => s.GetType().GetMethod(words[2])).FirstOrDefault(m => m != null);
-		if (target == null || method == null)
+		if (method == null)
 		{
-			Console.WriteLine(target == null ? "" : "No method " + words[2] + " on " + words[1]);
+			if (target != null)
+				Console.WriteLine("No method " + words[2] + " on " + words[1]);
 			return;
 		}
 		Type type = method.GetParameters().FirstOrDefault()?.ParameterType;
