@@ -61,24 +61,26 @@ namespace UnityEngine
 					script.started = true;
 					Send(script, "Start");
 				}
-			foreach (var script in Live())
-				if (script.live)
-					Send(script, "FixedUpdate");
-			foreach (var script in Live())
-				if (script.live)
-					Send(script, "Update");
+			Broadcast("FixedUpdate");
+			Broadcast("Update");
 			foreach (var routine in routines.ToList())
 				if (!routine.done && frame >= routine.frame && time >= routine.until)
 					Step(routine);
-			foreach (var script in Live())
-				if (script.live)
-					Send(script, "OnGUI");
+			Broadcast("OnGUI");
 			tappedLabel = null;
 			foreach (var obj in doomed.ToList())
 				Kill(obj);
 			doomed.Clear();
 			if (pendingScene != null)
 				Load(pendingScene);
+		}
+
+		// A script switched off by another earlier in the same pass is skipped.
+		static void Broadcast(string message)
+		{
+			foreach (var script in Live())
+				if (script.live)
+					Send(script, message);
 		}
 
 		static List<Behaviour> Live() => objects.SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.live).ToList();
