@@ -492,7 +492,7 @@ public class GamePlayHud : MonoBehaviour {
 	}
 
 	public void OnBackCameraPressed(){
-		
+		Player = GameObject.FindGameObjectWithTag ("Player");
 		if (Player) {
 			Player.GetComponent<HealthScript> ().OnBackCamera ();
 			if(!isBackMirror){
@@ -551,7 +551,7 @@ public class GamePlayHud : MonoBehaviour {
             
             // Change the Text And Revive Player
             WatchVideoButtonOnLevelFailed.GetComponent<Button>().interactable = true;
-            Player.GetComponent<HealthScript>().reSpawnPlayerCar();
+            GameObject.FindGameObjectWithTag("Player").GetComponent<HealthScript>().reSpawnPlayerCar();
             StartCoroutine(hideLevelfailDialog());
         }
         else

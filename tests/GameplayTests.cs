@@ -218,16 +218,17 @@ public class GameplayTests : GameTest
 	[Fact]
 	public void LevelFailsWhenTheCarIsWreckedOrTheCharacterFalls()
 	{
+		VehicleManager.Unlockcar(0, 1);
 		PlayLevel(1);
-		EnterCar();
-		Get<HealthScript>("PlayerCar1").Damage(1001);
+		EnterCar(2);
+		Get<HealthScript>("PlayerCar2").Damage(1101);
 		Do("wait 2.1");
 		Assert.True(Shown("LevelFail") && Shown("WatchVideoButtonOnLevelFailed"));
 		Assert.Contains("Level Failed:Lvl:1", Log);
 		Do("click Canvas WatchVideoPressed");
-		Assert.Equal(500f, Get<HealthScript>("PlayerCar1").currentHealth);
+		Assert.Equal(550f, Get<HealthScript>("PlayerCar2").currentHealth);
 		Assert.Equal(0.5f, Get<Image>("HealthBar").fillAmount);
-		Assert.True(Shown("PlayerCar1/NotDestroyedObjects"));
+		Assert.True(Shown("PlayerCar2/NotDestroyedObjects"));
 		Do("wait 1");
 		Assert.False(Shown("LevelFail"));
 
@@ -274,14 +275,15 @@ public class GameplayTests : GameTest
 	[Fact]
 	public void BackMirrorAndRepair()
 	{
+		VehicleManager.Unlockcar(0, 1);
 		PlayLevel(1);
-		EnterCar();
+		EnterCar(2);
 		Do("click Canvas OnBackCameraPressed");
-		Assert.True(Shown("BackCameraObject") && Shown("BackMirrorButtonTransparent") && !Shown("BackMirrorButton"));
-		Assert.False(Get<RadarSystem>("PlayerCar1").enabled);
+		Assert.True(Shown("PlayerCar2/BackCameraObject") && Shown("BackMirrorButtonTransparent") && !Shown("BackMirrorButton"));
+		Assert.False(Get<RadarSystem>("PlayerCar2").enabled);
 		Do("click Canvas OnBackCameraPressed");
-		Assert.False(Shown("BackCameraObject"));
-		Assert.True(Get<RadarSystem>("PlayerCar1").enabled);
+		Assert.False(Shown("PlayerCar2/BackCameraObject"));
+		Assert.True(Get<RadarSystem>("PlayerCar2").enabled);
 		Get<HealthScript>("PlayerCar1").Damage(500);
 		Do("click PlayerCar1 UpdateHealth");
 		Assert.Equal(650f, Get<HealthScript>("PlayerCar1").currentHealth);
