@@ -57,7 +57,7 @@ public class PELDERIXStore : MonoBehaviour, IGSSInAppPurchases {
 				break;
 		//SINGLE VEHICLE
 			case ItemNameUnlockByCoins.SingleVehicle:
-				coins = Coins_Per_Doller;
+				coins = vehiclePrices [CurrentItem - 1];
 				break;
 		//ALL VEHICLES
 			case ItemNameUnlockByCoins.Vehicles:

@@ -31,9 +31,9 @@ public class StoreKitTests : GameTest
 		Do("click limitedCoinsDialog(Clone) showStore");
 		Assert.True(Shown("storeMenu(Clone)"));
 
-		PlayerPrefs.SetInt(PELDERIXStore.Coins_PP_Name, 5000);
+		PlayerPrefs.SetInt(PELDERIXStore.Coins_PP_Name, 1800);
 		Do("click storeMenu(Clone) hideStore", "click PELDERIXEconomyExample VehicleSelected 2", "click confirmationDialog(Clone) showConfirmationDialog");
-		Assert.Equal(3000, Store.getCoins());
+		Assert.Equal(0, Store.getCoins());
 		Assert.Equal(1, PlayerPrefs.GetInt("vehicle2"));
 		Assert.False(Shown("Vehicle2/Lock"));
 		Assert.True(Shown("Vehicle1/Lock"));
