@@ -2,8 +2,11 @@
 // engine reports (triggers, collisions), and shows the screen as text. At least one frame runs after
 // each command.
 using System;
+using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -30,7 +33,7 @@ public static class Player
 			case "exit": Touch(words, "OnTriggerExit"); break;
 			case "hit": Touch(words, "OnCollisionEnter"); break;
 			case "wait": frames = Math.Max(1, (int)Math.Round(float.Parse(words[1]) / EngineHost.FrameTime)); break;
-			case "show": Show(); break;
+			case "show": if (words.Length > 1) Show(string.Join(" ", words.Skip(1))); else Show(); break;
 			default: Console.WriteLine("Unknown command: " + line); break;
 		}
 		for (int i = 0; i < frames; i++)
@@ -45,11 +48,17 @@ public static class Player
 		return found;
 	}
 
-	// A tap on a UI button wired to the method; the argument is read as the method's parameter wants.
+	// A tap on a UI button wired to the method, picked as SendMessage picks it (at most one parameter);
+	// the argument is read as that parameter's type. Billing's answers are not buttons.
 	static void Click(string[] words)
 	{
+		if (typeof(IGSSInAppPurchases).GetMethod(words[2]) != null)
+		{
+			Console.WriteLine(words[2] + " is billing's answer to a purchase, not a button");
+			return;
+		}
 		var target = Find(words[1]);
-		var method = target?.GetComponents<MonoBehaviour>().Select(s => s.GetType().GetMethod(words[2])).FirstOrDefault(m => m != null);
+		var method = target?.GetComponents<MonoBehaviour>().SelectMany(s => s.GetType().GetMethods()).FirstOrDefault(m => m.Name == words[2] && m.GetParameters().Length <= 1);
 		if (method == null)
 		{
 			if (target != null)
@@ -58,7 +67,21 @@ public static class Player
 		}
 		Type type = method.GetParameters().FirstOrDefault()?.ParameterType;
 		string arg = string.Join(" ", words.Skip(3));
-		object value = type == typeof(int) ? int.Parse(arg) : type == typeof(GameObject) ? Find(arg) : arg;
+		object value = arg;
+		try
+		{
+			if (type == typeof(GameObject))
+				value = Find(arg);
+			else if (type != null && type.IsEnum)
+				value = Enum.Parse(type, arg);
+			else if (type != null && type != typeof(string))
+				value = Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+		}
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
+		{
+			Console.WriteLine("Can't read '" + arg + "' as the " + type.Name + " that " + words[2] + " takes");
+			return;
+		}
 		target.SendMessage(words[2], value);
 	}
 
@@ -79,7 +102,7 @@ public static class Player
 
 	public static void Show()
 	{
-		Console.WriteLine("[" + Application.loadedLevelName + "]");
+		Console.WriteLine("[" + Application.loadedLevelName + "]" + (RenderSettings.skybox ? " sky: " + RenderSettings.skybox.name : ""));
 		foreach (var root in EngineHost.Roots())
 			Show(root, 0);
 	}
@@ -93,5 +116,59 @@ public static class Player
 		Console.WriteLine(new string(' ', 2 * depth) + g.name + (text != null ? ": " + text.text : "") + (image != null ? " [fill " + image.fillAmount.ToString("0.##") + "]" : ""));
 		foreach (Transform child in g.transform)
 			Show(child.gameObject, depth + 1);
+	}
+
+	// show OBJECT: a line a component, with its public fields and simple properties.
+	static void Show(string name)
+	{
+		var g = Find(name);
+		if (g == null)
+			return;
+		foreach (var component in g.GetComponents<Component>())
+		{
+			var members = component.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance)
+				.Where(m => m.DeclaringType != typeof(UnityEngine.Object) && m.DeclaringType != typeof(Component))
+				.OrderBy(m => m.DeclaringType != typeof(Behaviour));
+			string line = component.GetType().Name;
+			foreach (var member in members)
+			{
+				object value;
+				try
+				{
+					if (member is FieldInfo field)
+						value = field.GetValue(component);
+					else if (member is PropertyInfo property && property.CanRead && property.GetIndexParameters().Length == 0)
+						value = property.GetValue(component);
+					else
+						continue;
+				}
+				catch (TargetInvocationException)
+				{
+					continue;
+				}
+				string text = Value(value);
+				if (text != null)
+					line += " " + member.Name + "=" + text;
+			}
+			Console.WriteLine(line);
+		}
+	}
+
+	// Numbers, flags, text and vectors as values, an engine object by its name (a material with its
+	// texture); anything else is left out.
+	static string Value(object value)
+	{
+		switch (value)
+		{
+			case null: return "null";
+			case UnityEngine.Object o: return !o ? "null" : o is Material m && m.mainTexture ? m.name + " (" + m.mainTexture.name + ")" : o.name;
+			case Quaternion q: return q.eulerAngles.ToString();
+			case Vector3 or bool or string or Enum: return value.ToString();
+			case IFormattable number: return number.ToString("0.###", CultureInfo.InvariantCulture);
+			case IEnumerable list:
+				var items = list.Cast<object>().Select(Value).ToList();
+				return items.Contains(null) ? null : "[" + string.Join(", ", items) + "]";
+			default: return null;
+		}
 	}
 }

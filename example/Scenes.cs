@@ -219,7 +219,8 @@ public static class Scenes
 		return door.transform;
 	}
 
-	// A prefab: kept inactive in the scene, copied by LevelLoader. Two enemies a wave.
+	// A prefab: kept inactive in the scene, copied by LevelLoader. Two enemies a wave; the first wave's
+	// AI waits for the player to get in a car, the later waves arrive driving.
 	static Transform Level(int waves)
 	{
 		var level = Obj("Level", null, false);
@@ -241,7 +242,7 @@ public static class Scenes
 		enemy.AddComponent<Collider>();
 		enemy.AddComponent<Rigidbody>();
 		enemy.AddComponent<RCC_CarControllerV3>();
-		enemy.AddComponent<RCC_AICarController>().enabled = false;
+		enemy.AddComponent<RCC_AICarController>().enabled = !active;
 		var health = enemy.AddComponent<HealthScript>();
 		health.startingHealth = 100;
 		health.NotDestroyedObjects = Obj("NotDestroyedObjects", enemy.transform);
