@@ -284,9 +284,9 @@ public class GameplayTests : GameTest
 		Do("click Canvas OnBackCameraPressed");
 		Assert.False(Shown("PlayerCar2/BackCameraObject"));
 		Assert.True(Get<RadarSystem>("PlayerCar2").enabled);
-		Get<HealthScript>("PlayerCar1").Damage(500);
-		Do("click PlayerCar1 UpdateHealth");
-		Assert.Equal(650f, Get<HealthScript>("PlayerCar1").currentHealth);
+		Get<HealthScript>("PlayerCar2").Damage(550);
+		Do("click PlayerCar2 UpdateHealth");
+		Assert.Equal(715f, Get<HealthScript>("PlayerCar2").currentHealth);
 		Assert.Equal(0.65f, Get<Image>("HealthBar").fillAmount, 3);
 	}
 
