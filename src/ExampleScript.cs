@@ -14,6 +14,12 @@ public class exampleScript : MonoBehaviour, IGSSInAppPurchases
 		GooglePlayCenterWrapper.onSignInFailedEvent += signinFail;
 	}
 
+	void OnDestroy () {
+		ConsoliAds.onRewardedVideoAdShownEvent -= onRewardedVideoAdShown;
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= signinSuccess;
+		GooglePlayCenterWrapper.onSignInFailedEvent -= signinFail;
+	}
+
 	void Update () {
 
 	}

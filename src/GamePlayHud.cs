@@ -49,9 +49,11 @@ public class GamePlayHud : MonoBehaviour {
     {
         SelectedLevel = Constant.Selected_Level;
         // Pause and objective dialogs leave timeScale near zero, and OnNextPressed does not reset
-        // it, so each load starts at normal speed here.
+        // it, so each load starts at normal speed here; the opening objective then holds time near
+        // zero until it is closed.
         Time.timeScale = 1f;
         ShowObjective();
+        if (Objectivedialog.activeSelf) Time.timeScale = 0.0001f;
     }
 
 
@@ -480,6 +482,7 @@ public class GamePlayHud : MonoBehaviour {
 		// are scaled by timeScale and effectively stall while this dialog is open.
 		Time.timeScale = 0.0001f;
 		PauseDialog.SetActive (true);
+		isClosePauseDialog = true;
 	}
 	public void OnResumePressed(){
 		SoundManager.GetComponent<SoundManager>().PlaySound(11);
@@ -487,6 +490,7 @@ public class GamePlayHud : MonoBehaviour {
 		SoundManager.GetComponent<SoundManager>().PlaySound(0);
 		Time.timeScale = 1;
 		PauseDialog.SetActive (false);
+		isClosePauseDialog = false;
 	}
 	public void OnBackPressed(){
 	}

@@ -17,7 +17,7 @@ public class HitWithDownCollider : MonoBehaviour {
 		if(other.gameObject.CompareTag("PlayerC")){
 			other.gameObject.GetComponent<PlayerSittingControler>().CarCntrols.GetComponentInParent<GamePlayHud>().ShowFailedDialog();
 		}else{
-			if(other.gameObject.transform.parent.gameObject.CompareTag("Player") || other.gameObject.transform.parent.gameObject.CompareTag("Enemy")){
+			if(other.gameObject.transform.parent != null && (other.gameObject.transform.parent.gameObject.CompareTag("Player") || other.gameObject.transform.parent.gameObject.CompareTag("Enemy"))){
 				other.gameObject.GetComponentInParent<HealthScript>().Damage(1000);
 			}
 		}

@@ -30,7 +30,7 @@ public class Loading : MonoBehaviour {
             // The filler drains at time per second, so with 0.2 a full bar empties in about five
             // seconds.
             LoadingFiller.fillAmount -= Time.deltaTime * time;
-            if (LoadingFiller.fillAmount < 0)
+            if (LoadingFiller.fillAmount <= 0)
             {
                 // Hiding this object once the bar runs out stops the coroutine, because coroutines
                 // end when their object is deactivated.

@@ -141,18 +141,21 @@ public GameObject[] GraggeCars;
 			HealthCOin.SetActive (false);
 		}else{
 			HealthPrice.text = VehicleManager.vehicleArray [id].HealthUpgradeParice[VehicleManager.vehicleArray[id].healthTotalUpgradeLevel].ToString();
+			HealthCOin.SetActive (true);
 		}
 		if(VehicleManager.vehicleArray[id].engineTotalUpgradeLevel>=3){
 			EnginePrice.text = "MAX";
 			EngineCOin.SetActive (false);
 		}else{
 			EnginePrice.text = VehicleManager.vehicleArray [id].EngineUpgradePrice[VehicleManager.vehicleArray[id].engineTotalUpgradeLevel].ToString();
+			EngineCOin.SetActive (true);
 		}
 		if(VehicleManager.vehicleArray[id].brakeTotalUpgradeLevel>=3){
 			Brakesprice.text = "MAX";
 			BrakesCOin.SetActive (false);
 		}else{
 			Brakesprice.text = VehicleManager.vehicleArray [id].BrakesUpgradePrice[VehicleManager.vehicleArray[id].brakeTotalUpgradeLevel].ToString();
+			BrakesCOin.SetActive (true);
 		}
 	}
 
@@ -166,8 +169,12 @@ public GameObject[] GraggeCars;
 			}
 		} else {
 			GoldText.text = "Already Have Max...!";
-			StartCoroutine (hideNotEnoughCoinsText ());
+			StartCoroutine (hideAlreadyMaxText ());
 		}
+	}
+	IEnumerator hideAlreadyMaxText(){
+		yield return new WaitForSeconds (2);
+		GoldText.text = string.Empty;
 	}
 	IEnumerator HideGoldText(){
 		yield return new WaitForSeconds (2);
@@ -208,7 +215,7 @@ public GameObject[] GraggeCars;
 			}
 		}else{
 			GoldText.text = "Already Have Max...!";
-			StartCoroutine (hideNotEnoughCoinsText ());
+			StartCoroutine (hideAlreadyMaxText ());
 		}
 	}
 	void showEngineDialog(int price){
@@ -236,7 +243,7 @@ public GameObject[] GraggeCars;
 			}
 		}else{
 			GoldText.text = "Already Have Max...!";
-			StartCoroutine (hideNotEnoughCoinsText ());
+			StartCoroutine (hideAlreadyMaxText ());
 		}
 	}
 	void showBrakesDialog(int price){

@@ -15,8 +15,10 @@ public class GameplayTests : GameTest
 		Assert.Equal(1000f, Get<HealthScript>("PlayerCar1").currentHealth);
 		Assert.Equal(Constant.ObjectiveLvl1, TextOf("Objective"));
 		Assert.Equal("DaySkyBox", RenderSettings.skybox.name);
+		Assert.Equal(0.0001f, Time.timeScale);
 		Do("click Canvas CloseObjectiveDialog");
 		Assert.False(Shown("Objectivedialog"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -52,7 +54,7 @@ public class GameplayTests : GameTest
 	{
 		VehicleManager.Unlockcar(0, 2);
 		PlayLevel(1);
-		Do("enter CarTrigger3 Player", "exit CarTrigger3 Player");
+		Do("click Canvas CloseObjectiveDialog", "enter CarTrigger3 Player", "exit CarTrigger3 Player");
 		Assert.False(Shown("EntercarButton"));
 		Do("click CarTrigger3 EnterInCar");
 		Assert.Null(Get<Animation>("Player").playing);
@@ -65,7 +67,7 @@ public class GameplayTests : GameTest
 		Assert.True(Shown("CarTrigger3/Driver"));
 
 		PlayLevel(1);
-		Do("enter BlueCarTrigger Player", "click BlueCarTrigger EnterInCarBlue");
+		Do("click Canvas CloseObjectiveDialog", "enter BlueCarTrigger Player", "click BlueCarTrigger EnterInCarBlue");
 		Assert.Equal("CarSitting", Get<Animation>("Player").playing);
 		Assert.True(Get<Animator>("BlueCarTrigger/PlayerCarDoor").enabled);
 		Do("wait 3");
@@ -178,7 +180,7 @@ public class GameplayTests : GameTest
 	{
 		PlayLevel(3, 3);
 		Get<GamePlayHud>("Canvas").ShowLevelCompleteDialog();
-		Do("wait 3.1");
+		Do("click Canvas CloseObjectiveDialog", "wait 3.1");
 		Assert.True(Shown("LevelComplete") && Shown("rateUs") && Shown("WatchVideoButtonOnLevelSuccessed"));
 		Assert.Equal(1250, Coins);
 		Assert.Equal(4, PlayerPrefs.GetInt(Constant.level));
@@ -197,20 +199,20 @@ public class GameplayTests : GameTest
 	{
 		PlayLevel(1, 3);
 		Get<GamePlayHud>("Canvas").ShowLevelCompleteDialog();
-		Do("wait 3.1");
+		Do("click Canvas CloseObjectiveDialog", "wait 3.1");
 		Assert.Equal(3, PlayerPrefs.GetInt(Constant.level));
 		Assert.False(Shown("rateUs"));
 
 		PlayLevel(7, 2);
 		Get<GamePlayHud>("Canvas").ShowLevelCompleteDialog();
-		Do("wait 3.1");
+		Do("click Canvas CloseObjectiveDialog", "wait 3.1");
 		Assert.Equal(3, PlayerPrefs.GetInt(Constant.E2level));
 		Assert.Equal(1, PlayerPrefs.GetInt(Constant.level));
 		Assert.Equal(1500, Coins);
 
 		PlayLevel(17, 2);
 		Get<GamePlayHud>("Canvas").ShowLevelCompleteDialog();
-		Do("wait 3.1");
+		Do("click Canvas CloseObjectiveDialog", "wait 3.1");
 		Assert.Equal(3, PlayerPrefs.GetInt(Constant.E3level));
 		Assert.Equal(2000, Coins);
 	}
@@ -233,7 +235,7 @@ public class GameplayTests : GameTest
 		Assert.False(Shown("LevelFail"));
 
 		PlayLevel(1);
-		Do("enter HitWithDownCollider Player", "wait 2.1");
+		Do("click Canvas CloseObjectiveDialog", "enter HitWithDownCollider Player", "wait 2.1");
 		Assert.True(Shown("LevelFail"));
 	}
 
@@ -295,7 +297,7 @@ public class GameplayTests : GameTest
 	{
 		PlayLevel(1);
 		var audience = Get<AudienceController>("AudienceController").mAudienceMaterial;
-		Do("wait 0.02");
+		Do("click Canvas CloseObjectiveDialog", "wait 0.02");
 		Assert.Equal("Audience2", audience.mainTexture.name);
 		Do("wait 0.5");
 		Assert.Equal("Audience3", audience.mainTexture.name);
@@ -316,7 +318,7 @@ public class GameplayTests : GameTest
 		enemy.direction = -1;
 		Do("enter limitCollider Enemy1");
 		Assert.Equal(1, enemy.direction);
-		Do("enter HitWithDownCollider Enemy1/Body", "wait 3.5");
+		Do("click Canvas CloseObjectiveDialog", "enter HitWithDownCollider Enemy1/Body", "wait 3.5");
 		Assert.False(Shown("Enemy1"));
 		Assert.Equal(1, Constant.EnemyTaskLevelBase);
 		EnterCar();
