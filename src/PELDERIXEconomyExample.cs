@@ -137,14 +137,14 @@ public class PELDERIXEconomyExample : MonoBehaviour,IGSSStore
 	void checkVehicleStatus(){
 
 
-		int	temDump				=	0;
+		int	purchasedCount				=	0;
 		for (int i = 1; i < 5; i++) {
 			vehicleStatus [i] =	(PlayerPrefs.GetInt ("vehicle" + (i),0) == 1) ? true : false;
 			if(vehicleStatus[i])
-				temDump++;
+				purchasedCount++;
 		}
 
-		if (temDump == 4){
+		if (purchasedCount == PELDERIXStore.Total_Locked_Vehicles_In_Game){
 			unlockAllVehicles.SetActive (false);
 		}
 		for (int i = 0; i <= 4; i++)
@@ -155,14 +155,14 @@ public class PELDERIXEconomyExample : MonoBehaviour,IGSSStore
 
 	void checkEpisodeStatus(){
 
-		int	temDump				=	0;
+		int	purchasedCount				=	0;
 		for (int i = 1; i < 3; i++) {
 			episodeStatus [i] =	(PlayerPrefs.GetInt ("episode" + (i), 0 ) == 1) ? true : false;
 			if(episodeStatus [i])
-				temDump++;
+				purchasedCount++;
 				
 		}
-		if(temDump == 2)
+		if(purchasedCount == PELDERIXStore.Total_Locked_Episode_In_Game)
 		{
 			unlockAllEpisodes.SetActive(false);
 		}
@@ -174,14 +174,14 @@ public class PELDERIXEconomyExample : MonoBehaviour,IGSSStore
 
 	void checkLevelStatus(){
 
-		int temDump				=	0;
+		int purchasedCount				=	0;
 
 		for (int i = 1; i < 10; i++) {
 			levelsStatus[i]	= (PlayerPrefs.GetInt(currentEpisode +"level"+ (i), 0) == 1) ? true : false ;
 			if(levelsStatus [i])
-				temDump++;
+				purchasedCount++;
 		}
-		if(temDump == 9)
+		if(purchasedCount == PELDERIXStore.Total_Locked_Levels_Per_Episode)
 		{
 			unlockAllLevels.SetActive(false);
 		}

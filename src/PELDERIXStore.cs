@@ -151,7 +151,7 @@ public class PELDERIXStore : MonoBehaviour, IGSSInAppPurchases {
 		CurrentItem	=	pCurrentItem;
 		//Show Dialog
 		string tempString	=	getDialogText (pItemName,pCoins,pCurrentItem);
-		GameObject	dialog = (GameObject)GameObject.Instantiate (confirmationDialog, new Vector3 (0, 0, 0), Quaternion.identity);
+		GameObject	dialog = GameObject.Instantiate (confirmationDialog, new Vector3 (0, 0, 0), Quaternion.identity);
 		dialog.transform.GetChild(0).GetChild(0).GetChild(1).GetComponent<Text>().text = tempString;
 	}
 
