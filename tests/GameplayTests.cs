@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 15-23: level set-up, the car, fighting, waves, complete, failed, pause, props.
+// Level set-up, the car, fighting, waves, complete, failed, pause, props.
 public class GameplayTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1-14: splash, main menu, garage, episodes, levels, settings, coin store, loading.
+// Splash, main menu, garage, episodes, levels, settings, coin store, loading.
 public class MenuTests : GameTest
 {
 	[Fact]

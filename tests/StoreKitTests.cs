@@ -4,7 +4,7 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-// Jobs 24-27: the store kit, its economy example, the ads example and the store events.
+// The store kit, its economy example, the ads example and the store events.
 public class StoreKitTests : GameTest
 {
 	static PELDERIXStore Store => PELDERIXStore.Instance;
